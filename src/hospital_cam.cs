@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class hospital_cam : MonoBehaviour {
+	void Start () {
+	
+	}
+	void Update () {
+	
+	}
+}
