@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>The start (Host) on a fresh PlayerPrefs file, with what it prints kept for the test.</summary>
+public class Play : IDisposable
+{
+	public readonly string prefsFile = Path.GetTempFileName();
+	readonly StringWriter output = new StringWriter();
+	readonly TextWriter console = Console.Out;
+	public Host host;
+
+	public Play(params string[] commands)
+	{
+		File.Delete(prefsFile);
+		Console.SetOut(output);
+		host = new Host(prefsFile);
+		Do(commands);
+	}
+
+	public Play Do(params string[] commands)
+	{
+		foreach (string c in commands) host.Do(c);
+		return this;
+	}
+
+	/// <summary>Everything printed so far.</summary>
+	public string Out { get { return output.ToString(); } }
+
+	public static T Get<T>(string name) where T : class
+	{
+		return Host.Find(name).GetComponent<T>();
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(console);
+		File.Delete(prefsFile);
+	}
+}
