@@ -266,6 +266,21 @@ public class CanControlScript : MonoBehaviour {
 			}
 		}
 		
+		// With no finger on the screen the vehicle coasts: zero motor torque and brake 20, unless
+		// the mouse and key branches below set otherwise.
+		if(Input.touchCount == 0)
+		{
+			FL.motorTorque =0 ;
+			FR.motorTorque =0 ;
+			RL.motorTorque =0 ;
+			RR.motorTorque =0 ;
+			
+			
+			FL.brakeTorque = 20;
+			FR.brakeTorque = 20;
+			RL.brakeTorque = 20;
+			RR.brakeTorque = 20;
+		}
 		// reverse
 		if ((Input.GetMouseButton (0) && ReverseT.HitTest(Input.mousePosition) && !DisableButtons) || Input.GetKey (KeyCode.Q))
 		{
@@ -393,30 +408,14 @@ public class CanControlScript : MonoBehaviour {
 		//Spin WHeels
 		FR_Transform.Rotate(0, 0, (((FR.rpm / 60) * 360) * Time.deltaTime));
 		FL_Transform.Rotate(0, 0, (((FL.rpm / 60) * 360) * Time.deltaTime));
-		// The rear meshes spin on their local x axis and the front meshes on z. Each rear mesh
-		// uses the opposite side's rpm.
-		RL_Transform.Rotate(((RR.rpm / 60) * 360) * Time.deltaTime, 0, 0);
-		RR_Transform.Rotate(((RL.rpm / 60) * 360) * Time.deltaTime, 0, 0);
+		// The rear meshes spin on their local x axis and the front meshes on z.
+		RL_Transform.Rotate(((RL.rpm / 60) * 360) * Time.deltaTime, 0, 0);
+		RR_Transform.Rotate(((RR.rpm / 60) * 360) * Time.deltaTime, 0, 0);
 		
 		// turn wheels mixing
 		FR_Transform.localEulerAngles = new Vector3(0, steerAngle, FR_Transform.localEulerAngles.z);
-		FL_Transform.localEulerAngles = new Vector3(0, steerAngle, FR_Transform.localEulerAngles.z);
+		FL_Transform.localEulerAngles = new Vector3(0, steerAngle, FL_Transform.localEulerAngles.z);
 		
-		// This runs after the mouse and key branches. With no finger on the screen, the final
-		// result is always zero motor torque and brake 20, whatever those branches set.
-		if(Input.touchCount == 0)
-		{
-			FL.motorTorque =0 ;
-			FR.motorTorque =0 ;
-			RL.motorTorque =0 ;
-			RR.motorTorque =0 ;
-			
-			
-			FL.brakeTorque = 20;
-			FR.brakeTorque = 20;
-			RL.brakeTorque = 20;
-			RR.brakeTorque = 20;
-		}
 		// Touch input is ignored while paused, at game over, at level complete or at zero health.
 		if(!zeroHealth && !GameOver && !LevelCompleted && !GamePaused)
 		{

@@ -52,15 +52,15 @@ public class CarControl : MonoBehaviour
                 //only if user moved his finger a bit. we dont want jitter
                 if (Vector2.Distance(FTouchPostion, WheelCenter) > 20)
                 {
-	                    // The sign here is the opposite of CanControlScript, so a finger to the
-	                    // right of the centre decreases wheelAngle.
+	                    // As in CanControlScript, a finger to the right of the centre turns the
+	                    // wheel clockwise, which is a positive GUI rotation.
 	                    if (FTouchPostion.x > WheelCenter.x)
 	                    {
-		                        wheelAngle -= rotation - wheelTempAngle;;
+		                        wheelAngle += rotation - wheelTempAngle;;
 	                    }
 	                    else
 	                    {
-		                        wheelAngle += rotation - wheelTempAngle;;
+		                        wheelAngle -= rotation - wheelTempAngle;;
 	                    }
                 }
                 if(wheelAngle > MaxRotAngle)
