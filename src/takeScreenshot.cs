@@ -9,8 +9,7 @@ public class takeScreenshot : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	    // GetKey is true every held frame, so one press may save several files.
-	    if(Input.GetKey(KeyCode.F)){
+	    if(Input.GetKeyDown(KeyCode.F)){
 
 			Application.CaptureScreenshot( "Screenshot"+PlayerPrefs.GetInt("Screen")+".png", 2);
 			print("Screen = "+PlayerPrefs.GetInt("Screen"));
