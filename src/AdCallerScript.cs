@@ -199,8 +199,8 @@ public class AdCallerScript : MonoBehaviour
 	void Update ()
 	{
 	
-		// Each moment is signalled by setting its PlayerPrefs flag to 1; showAds clears every flag
-		// afterwards, so a flag shows at most one ad unless it is set again.
+		// Each moment is signalled by setting its PlayerPrefs flag to 1; every flag is cleared after
+		// these checks, so a flag shows at most one ad unless it is set again.
 		if(PlayerPrefs.GetInt ("Load") == 1)
 		{
 			showAds(launchAdValue);
@@ -221,7 +221,10 @@ public class AdCallerScript : MonoBehaviour
 		{
 			showAds(rewardVideoAdValue);
 		}
-		
+
+		// Clears all five flags at once, so two moments flagged in the same frame each get their
+		// ad before the reset.
+		resetPrefs ();
 	}
 
 
@@ -415,9 +418,6 @@ public class AdCallerScript : MonoBehaviour
 			break; 
 		}
 
-		// Clears all five flags at once, so two moments flagged in the same frame each get their
-		// ad before the reset.
-		resetPrefs ();
 	}
 
 
