@@ -9,7 +9,8 @@ namespace UnityEngine
 	public class Object
 	{
 		internal bool destroyed;
-		public string name { get; set; }
+		string objectName;
+		public virtual string name { get { return objectName; } set { objectName = value; } }
 
 		/// <summary>As in Unity, an object of an unloaded scene counts as null in a condition.</summary>
 		public static implicit operator bool(Object o)
@@ -157,6 +158,7 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 		public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
