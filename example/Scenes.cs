@@ -148,7 +148,7 @@ public static class Scenes
 		t.patient_2_ground = patient2;
 		t.Alarm = Obj("Alarm", main_game);
 		t.Alarm_mesh = Obj("Alarm_mesh", main_game);
-		t.siren_sound = Obj("siren_sound", main_game);
+		t.siren_sound = Obj("siren_sound", main_game, false);
 		t.siren_sound.AddComponent<AudioSource>();
 		t.On_Alarm = Obj("On_Alarm", main_game);
 		t.Off_Alarm = Obj("Off_Alarm", main_game);
