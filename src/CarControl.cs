@@ -34,6 +34,10 @@ public class CarControl : MonoBehaviour
 		  // The pivot is recomputed every frame, so changes to WheelPos take effect without
 		  // calling Start again.
 		  WheelCenter = new Vector2(WheelPos.x + WheelPos.width * 0.5F ,WheelPos.y );
+		  // Touch positions are in screen coordinates (origin at the bottom left), so the finger's
+		  // angle is taken about the wheel's centre flipped to them; WheelCenter is the pivot's GUI
+		  // position.
+		  Vector2 touchCenter = new Vector2(WheelPos.center.x, Screen.height - WheelPos.center.y);
 		if (WheelTouched)
                 {
                     foreach(Touch touch in Input.touches)
@@ -47,14 +51,14 @@ public class CarControl : MonoBehaviour
                                   WheelTouched = false;
                         }
                     }
-                float rotation = Vector2.Angle(Vector2.up, (FTouchPostion - WheelCenter));
+                float rotation = Vector2.Angle(Vector2.up, (FTouchPostion - touchCenter));
                 
                 //only if user moved his finger a bit. we dont want jitter
-                if (Vector2.Distance(FTouchPostion, WheelCenter) > 20)
+                if (Vector2.Distance(FTouchPostion, touchCenter) > 20)
                 {
 	                    // As in CanControlScript, a finger to the right of the centre turns the
 	                    // wheel clockwise, which is a positive GUI rotation.
-	                    if (FTouchPostion.x > WheelCenter.x)
+	                    if (FTouchPostion.x > touchCenter.x)
 	                    {
 		                        wheelAngle += rotation - wheelTempAngle;;
 	                    }
@@ -80,7 +84,7 @@ public class CarControl : MonoBehaviour
 				                        if(WheelPos.Contains(new Vector2(touch.position.x, Screen.height-touch.position.y)))
 				                        {
 					                            WheelTouched = true;
-					                            wheelTempAngle = Vector2.Angle(Vector2.up, (touch.position - WheelCenter));
+					                            wheelTempAngle = Vector2.Angle(Vector2.up, (touch.position - touchCenter));
 					                            touchId = touch.fingerId;
 				                        }
 			                    }
