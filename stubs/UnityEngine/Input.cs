@@ -13,13 +13,11 @@ namespace UnityEngine
 		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static float time { get { return (float)timeAsDouble; } }
 		internal static double timeAsDouble;
-		public static int frameCount { get; private set; }
 
 		internal static void Step()
 		{
 			deltaTime = timeScale / 60f;
 			timeAsDouble += deltaTime;
-			frameCount++;
 		}
 
 		internal static void Reset()
@@ -27,7 +25,6 @@ namespace UnityEngine
 			timeScale = 1;
 			timeAsDouble = 0;
 			deltaTime = 0;
-			frameCount = 0;
 		}
 	}
 
@@ -59,14 +56,16 @@ namespace UnityEngine
 		public static Touch[] touches { get; set; } = new Touch[0];
 		public static int touchCount { get { return touches.Length; } }
 
+		/// <summary>A key or button set down again after a release counts as a new press, even with no frame between.</summary>
 		public static void SetKey(KeyCode key, bool down)
 		{
-			if (down) keys.Add(key);
-			else keys.Remove(key);
+			if (down && keys.Add(key)) lastKeys.Remove(key);
+			if (!down) keys.Remove(key);
 		}
 
 		public static void SetMouseButton(int button, bool down)
 		{
+			if (down && !mouse[button]) lastMouse[button] = false;
 			mouse[button] = down;
 		}
 
