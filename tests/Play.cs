@@ -16,6 +16,9 @@ public class Play : IDisposable
 	public Play(params string[] commands)
 	{
 		File.Delete(prefsFile);
+		// No test asks the ad settings URL's real host: without a stand-in server, a closed local port answers.
+		if (Environment.GetEnvironmentVariable("http_proxy") == null)
+			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:1");
 		Console.SetOut(output);
 		host = new Host(prefsFile);
 		Do(commands);
