@@ -6,7 +6,7 @@ public class DrivingTests
 {
 	static Play Level(params string[] input)
 	{
-		return new Play("wait 0.5", "load 2", "wait 0.1").Do(input);
+		return Play.Scene(2, input);
 	}
 
 	static float WheelAngle()

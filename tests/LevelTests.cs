@@ -11,7 +11,7 @@ public class LevelTests
 	// The ads that the default settings name: pause Admob, game over Chartboost, level clear Heyzap.
 	const string PauseAd = "Show Admob interstitial", OverAd = "Show Chartboost interstitial", ClearAd = "Show Heyzap interstitial";
 
-	static Play Level(int n, params string[] c) { return new Play("wait 0.5", "load " + n, "wait 0.1").Do(c); }
+	static Play Level(int n, params string[] c) { return Play.Scene(n, c); }
 	static timer Bus() { return Play.Get<timer>("Bus"); }
 	static bool On(string name) { return Host.Find(name).activeSelf; }
 	static int Pref(string key) { return PlayerPrefs.GetInt(key); }

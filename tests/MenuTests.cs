@@ -7,7 +7,7 @@ public class MenuTests
 {
 	static Play Menu(params string[] more)
 	{
-		return new Play("wait 0.5", "load 1", "wait 0.1").Do(more);
+		return Play.Scene(1, more);
 	}
 
 	static bool Shows(string what)

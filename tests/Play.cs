@@ -24,6 +24,12 @@ public class Play : IDisposable
 		Do(commands);
 	}
 
+	/// <summary>Scene 0 runs first (the ad settings prefs), then the scene is loaded and started.</summary>
+	public static Play Scene(int index, params string[] input)
+	{
+		return new Play("wait 0.5", "load " + index, "wait 0.1").Do(input);
+	}
+
 	public Play Do(params string[] commands)
 	{
 		foreach (string c in commands) host.Do(c);

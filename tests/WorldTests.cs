@@ -55,7 +55,7 @@ public class WorldTests
 	public void TrafficStopsForAnObstacleAndDrivesOnWhenItLeaves(string obj, string other, bool waitsASecond)
 	{
 		string trigger = " \"" + obj + "\" \"" + other + "\"";
-		using (Play p = new Play("wait 0.5", "load 2", "wait 0.1", "enter" + trigger, "wait 0.5"))
+		using (Play p = Play.Scene(2, "enter" + trigger, "wait 0.5"))
 		{
 			Rigidbody car = Play.Get<Rigidbody>("traffic car 1");
 			string at = At("traffic car 1");
@@ -217,7 +217,7 @@ public class WorldTests
 	[Fact]
 	public void NursesPlayTheirClipsAndTheHidersHideAtStart()
 	{
-		using (new Play("wait 0.5", "load 2", "wait 0.1"))
+		using (Play.Scene(2))
 		{
 			Assert.Equal("nurse_1_anim", Play.Get<Animation>("nurse 1").playing);
 			Assert.Equal("rightside", Play.Get<Animation>("nurse 2").playing);
@@ -232,7 +232,7 @@ public class WorldTests
 		string[] before = Directory.GetFiles(".", "Screenshot*.png");
 		try
 		{
-			using (Play p = new Play("wait 0.5", "load 2", "wait 0.1", "key F 0.2"))
+			using (Play p = Play.Scene(2, "key F 0.2"))
 			{
 				Assert.Equal(new[] { Path.Combine(".", "Screenshot0.png") }, Directory.GetFiles(".", "Screenshot*.png").Except(before));
 				byte[] png = File.ReadAllBytes("Screenshot0.png");
