@@ -48,6 +48,7 @@ public static class Scenes
 		return Enumerable.Range(0, xz.Length / 2).Select(i => Obj(name + " " + (i + 1), parent, true, null, xz[2 * i], 0, xz[2 * i + 1]).transform).ToArray();
 	}
 
+	/// <summary>Analytics and the ad caller; only scene 0 has the launch ad and the banner.</summary>
 	static void Common(bool launch)
 	{
 		Obj("GAv3").AddComponent<GoogleAnalyticsV3>();
@@ -60,7 +61,6 @@ public static class Scenes
 	/// <summary>Scene 0: analytics, the ad networks and the ad settings.</summary>
 	static void Loader()
 	{
-		Obj("GAv3").AddComponent<GoogleAnalyticsV3>();
 		// InitializeSDK starts Heyzap and stores the AdMob ids before AdCallerScript uses them.
 		InitializeSDK sdk = Obj("SDK").AddComponent<InitializeSDK>();
 		sdk.HeyzapID = "heyzap-publisher-id";
@@ -76,10 +76,7 @@ public static class Scenes
 		dataFetchScript fetch = Obj("AdSettings").AddComponent<dataFetchScript>();
 		fetch.Account = "examplegames";
 		fetch.gameAbbrev = "AS";
-		AdCallerScript ads = Obj("Ads").AddComponent<AdCallerScript>();
-		ads.launchAd = true;
-		ads.displayBanner = true;
-		ads.intendedAdPosition = AdPosition.Bottom;
+		Common(true);
 	}
 
 	/// <summary>Scene 1: the main menu.</summary>
