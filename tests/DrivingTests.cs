@@ -4,11 +4,6 @@ using Xunit;
 
 public class DrivingTests
 {
-	static Play Level(params string[] input)
-	{
-		return Play.Scene(2, input);
-	}
-
 	static float WheelAngle()
 	{
 		return (float)typeof(CanControlScript).GetField("SteerWheelAngle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Play.Get<CanControlScript>("Bus"));
@@ -36,7 +31,7 @@ public class DrivingTests
 	[InlineData("mouse 0.82 0.85 0.82 0.85 0.1;wait 0.02", 0, 0)]
 	public void KeysAndPedalsSetEveryWheelsTorques(string input, float motor, float brake)
 	{
-		using (Level(input.Split(';')))
+		using (Play.Scene(2, input.Split(';')))
 			Torques(motor, brake);
 	}
 
@@ -49,7 +44,7 @@ public class DrivingTests
 	[InlineData(100, "Q", -10, 100)]
 	public void TopSpeedReverseLimitAndCounterBraking(float rpm, string key, float motor, float brake)
 	{
-		using (Level("set FL WheelCollider.rpm " + rpm, "key " + key + " 0.1"))
+		using (Play.Scene(2, "set FL WheelCollider.rpm " + rpm, "key " + key + " 0.1"))
 			Torques(motor, brake);
 	}
 
@@ -58,7 +53,7 @@ public class DrivingTests
 	[InlineData(400, 72, 3)]
 	public void SpeedFromFrontLeftRpmAndEnginePitch(float rpm, float speed, float pitch)
 	{
-		using (Level("set FL WheelCollider.rpm " + rpm, "wait 0.05"))
+		using (Play.Scene(2, "set FL WheelCollider.rpm " + rpm, "wait 0.05"))
 		{
 			Assert.Equal(speed, Play.Get<CanControlScript>("Bus").CurrentSpeed);
 			Assert.Equal(pitch, Play.Get<AudioSource>("Bus").pitch, 3);
@@ -86,7 +81,7 @@ public class DrivingTests
 	[InlineData("touch")]
 	public void DraggingTheWheelClockwiseSteersAndSpringsBack(string input)
 	{
-		using (Play p = Level(input + " 0.145 0.6 0.26 0.772 0.3", "wait 0.02"))
+		using (Play p = Play.Scene(2, input + " 0.145 0.6 0.26 0.772 0.3", "wait 0.02"))
 		{
 			float angle = WheelAngle();
 			Assert.InRange(angle, 85, 95);
@@ -105,7 +100,7 @@ public class DrivingTests
 	public void WheelClampsAtFiveHundredAndSnapsBackToZero(int turn)
 	{
 		string[] c = { "0.1 0.66", "0.19 0.66", "0.19 0.88", "0.1 0.88" };
-		using (Play p = Level())
+		using (Play p = Play.Scene(2))
 		{
 			for (int i = 0; i < 8; i++)
 				p.Do("mouse " + c[(8 + turn * i) % 4] + " " + c[(8 + turn * (i + 1)) % 4] + " 0.2");
@@ -121,7 +116,7 @@ public class DrivingTests
 	[Fact]
 	public void StandaloneWheelFollowsAFingerThatBeganOnItClockwise()
 	{
-		using (Play p = Level("touch 0.3 0.7 0.23 0.8236 0.3", "wait 0.02"))
+		using (Play p = Play.Scene(2, "touch 0.3 0.7 0.23 0.8236 0.3", "wait 0.02"))
 		{
 			CarControl wheel = Play.Get<CarControl>("Steering Wheel");
 			Assert.Equal(0, wheel.wheelAngle);

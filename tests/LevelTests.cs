@@ -11,7 +11,6 @@ public class LevelTests
 	// The ads that the default settings name: pause Admob, game over Chartboost, level clear Heyzap.
 	const string PauseAd = "Show Admob interstitial", OverAd = "Show Chartboost interstitial", ClearAd = "Show Heyzap interstitial";
 
-	static Play Level(int n, params string[] c) { return Play.Scene(n, c); }
 	static timer Bus() { return Play.Get<timer>("Bus"); }
 	static bool On(string name) { return Host.Find(name).activeSelf; }
 	static int Pref(string key) { return PlayerPrefs.GetInt(key); }
@@ -21,7 +20,7 @@ public class LevelTests
 	[Fact]
 	public void CountdownShowsMinutesSecondsHundredthsAndRunsOnlyWhileDriving()
 	{
-		using (Play p = Level(2))
+		using (Play p = Play.Scene(2))
 		{
 			Text t = Play.Get<Text>("Timertxt");
 			Assert.False(t.enabled);
@@ -38,7 +37,7 @@ public class LevelTests
 	[Fact]
 	public void TimeOutAtTheHospitalIsGameOverAndNoClear()
 	{
-		using (Play p = Level(2, Patient, "wait 12.2", "set Bus timer.time_scene 1", "enter Bus hospital", "wait 6"))
+		using (Play p = Play.Scene(2, Patient, "wait 12.2", "set Bus timer.time_scene 1", "enter Bus hospital", "wait 6"))
 		{
 			Assert.True(timer.gameover_bool);
 			Assert.Contains("Button gameplay[9]", Gui());
@@ -52,7 +51,7 @@ public class LevelTests
 	[Fact]
 	public void CrashesToZeroHealthEndTheGameThenRestartAndMainMenu()
 	{
-		using (Play p = Level(2, "hit Bus building", "hit Bus building", "hit Bus human", "wait 0.1"))
+		using (Play p = Play.Scene(2, "hit Bus building", "hit Bus building", "hit Bus human", "wait 0.1"))
 		{
 			Assert.Equal(30, timer.health);
 			Assert.False(timer.gameover_bool);
@@ -83,7 +82,7 @@ public class LevelTests
 	[InlineData("patient site", 100, 1)]
 	public void CrashTakesHealthByWhatWasHitWithTheSoundWhenOn(string what, int health, int sound)
 	{
-		using (Play p = Level(2, "pref Sound " + sound, "hit Bus \"" + what + "\""))
+		using (Play p = Play.Scene(2, "pref Sound " + sound, "hit Bus \"" + what + "\""))
 		{
 			Assert.Equal(health, timer.health);
 			Assert.Equal(health < 100 && sound == 1 ? "crash_sound" : null, Play.Get<AudioSource>("Bus").lastOneShot?.name);
@@ -93,7 +92,7 @@ public class LevelTests
 	[Fact]
 	public void RestartAfterAClearStartsTheLevelOverAndRaisesLevelClearAgain()
 	{
-		using (Play p = Level(2, Clear))
+		using (Play p = Play.Scene(2, Clear))
 		{
 			p.Do("click 0.495 0.53", "wait 0.1");
 			Assert.Equal(2, Application.loadedLevel);
@@ -110,7 +109,7 @@ public class LevelTests
 	[Fact]
 	public void RoadAccidentLevelPicksUpDropsAtTheHospitalAndClears()
 	{
-		using (Play p = Level(2, Patient, "wait 2.2"))
+		using (Play p = Play.Scene(2, Patient, "wait 2.2"))
 		{
 			Assert.True(On("static_vehicle"));
 			Assert.True(On("Camera_stretcher"));
@@ -133,7 +132,7 @@ public class LevelTests
 	public void StaysAtPatientAndHospitalMustLastTwoSecondsOnEnd()
 	{
 		const string Leave = "exit Bus \"patient site\"";
-		using (Play p = Level(2, Patient, "wait 1.5", Leave, "wait 0.1", Patient, "wait 1.5"))
+		using (Play p = Play.Scene(2, Patient, "wait 1.5", Leave, "wait 0.1", Patient, "wait 1.5"))
 		{
 			Assert.True(main_control.main_control_bool);
 			p.Do("wait 0.7");
@@ -148,7 +147,7 @@ public class LevelTests
 	[Fact]
 	public void HospitalBeforeThePatientDoesNothing()
 	{
-		using (Play p = Level(2, "enter Bus hospital", "wait 6"))
+		using (Play p = Play.Scene(2, "enter Bus hospital", "wait 6"))
 		{
 			Assert.True(main_control.main_control_bool);
 			Assert.Equal(1, ArrowDirection.counter_arrow);
@@ -159,7 +158,7 @@ public class LevelTests
 	[Fact]
 	public void DomesticLevelWaitsForTreatmentPicksUpAtTheHospitalAndDropsHome()
 	{
-		using (Play p = Level(5, Patient, "wait 12.2", "enter Bus hospital", "wait 2.2"))
+		using (Play p = Play.Scene(5, Patient, "wait 12.2", "enter Bus hospital", "wait 2.2"))
 		{
 			Assert.Equal(3, ArrowDirection.counter_arrow);
 			Assert.True(On("Hospital reach anim"));
@@ -188,7 +187,7 @@ public class LevelTests
 	[Fact]
 	public void EmergencyLevelTakesTwoPatientsToTheHospital()
 	{
-		using (Play p = Level(9, Patient, "wait 2.2"))
+		using (Play p = Play.Scene(9, Patient, "wait 2.2"))
 		{
 			Assert.True(On("pick_patient1"));
 			Assert.False(On("patient_2_ground"));
@@ -213,7 +212,7 @@ public class LevelTests
 	public void PauseFreezesTimeAndItsPanelResumesRestartsOrGoesToTheMenu()
 	{
 		const string Pause = "click 0.055 0.065";
-		using (Play p = Level(2, "wait 0.5", Pause, "wait 0.1"))
+		using (Play p = Play.Scene(2, "wait 0.5", Pause, "wait 0.1"))
 		{
 			Assert.Equal(0, Time.timeScale);
 			Assert.Equal(1, Count(p, PauseAd));
@@ -282,7 +281,7 @@ public class LevelTests
 	[Fact]
 	public void GuideArrowTurnsTowardItsTargetAndSwitchesMarkers()
 	{
-		using (Play p = Level(5, "wait 3"))
+		using (Play p = Play.Scene(5, "wait 3"))
 		{
 			Transform a = Host.Find("arrow").transform;
 			Assert.True(Aims(a, "patient site"));
@@ -307,7 +306,7 @@ public class LevelTests
 	[Fact]
 	public void StretcherHelperWalksThenIdlesAndThePatientIsCarriedLater()
 	{
-		using (Play p = Level(2, Patient, "wait 3"))
+		using (Play p = Play.Scene(2, Patient, "wait 3"))
 		{
 			Transform h = Host.Find("static_vehicle/helper").transform, patient = Host.Find("static_vehicle/patient").transform;
 			Animation anim = h.GetComponent<Animation>();

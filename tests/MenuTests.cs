@@ -5,11 +5,6 @@ using Xunit;
 
 public class MenuTests
 {
-	static Play Menu(params string[] more)
-	{
-		return Play.Scene(1, more);
-	}
-
 	static bool Shows(string what)
 	{
 		return GUI.drawn.Any(d => d.StartsWith(what + " "));
@@ -18,7 +13,7 @@ public class MenuTests
 	[Fact]
 	public void PlayPagesTheSeasonsOpensRoadAccidentAndLoadsItsFirstLevel()
 	{
-		using (Play p = Menu())
+		using (Play p = Play.Scene(1))
 		{
 			int mark = p.Out.Length;
 			p.Do("click 0.38 0.44", "wait 0.1");
@@ -55,7 +50,7 @@ public class MenuTests
 	[InlineData(7, "0.1", "10", "9", "0.6 0.44", 10)]
 	public void ASeasonCardOpensOnlyOnceEnoughLevelsAreCleared(int cleared, string arrow, string locked, string open, string level, int scene)
 	{
-		using (Play p = Menu("pref level_cleared " + (cleared - 1), "click 0.38 0.44", "click " + arrow + " 0.5", "click 0.5 0.5"))
+		using (Play p = Play.Scene(1, "pref level_cleared " + (cleared - 1), "click 0.38 0.44", "click " + arrow + " 0.5", "click 0.5 0.5"))
 		{
 			Assert.True(Shows("Texture level_bg") && Shows("Button menu[" + locked + "]"));
 			p.Do("pref level_cleared " + cleared, "wait 0.1");
@@ -70,7 +65,7 @@ public class MenuTests
 	[Fact]
 	public void SoundAndMusicSwitchesAreSavedAndHoldAfterARestart()
 	{
-		using (Play p = Menu())
+		using (Play p = Play.Scene(1))
 		{
 			Assert.Contains("Done\ts\taa", File.ReadAllText(p.prefsFile));
 			Assert.Equal(1, PlayerPrefs.GetInt("Sound") & PlayerPrefs.GetInt("Music"));
@@ -107,7 +102,7 @@ public class MenuTests
 	[Fact]
 	public void EscapeAsksBeforeQuittingNoReturnsYesQuitsAndSaves()
 	{
-		using (Play p = Menu("key Escape 0.1"))
+		using (Play p = Play.Scene(1, "key Escape 0.1"))
 		{
 			Assert.True(Shows("Button menu[20]") && Shows("Button menu[21]"));
 			Assert.False(Shows("Button menu[2]"));
@@ -124,7 +119,7 @@ public class MenuTests
 	[Fact]
 	public void ShareAndMoreGamesOpenTheirPagesAndLogEvents()
 	{
-		using (Play p = Menu())
+		using (Play p = Play.Scene(1))
 		{
 			int mark = p.Out.Length;
 			p.Do("click 0.355 0.64");
@@ -143,7 +138,7 @@ public class MenuTests
 	[Fact]
 	public void LeaderboardAndAchievementsRaiseTheirFlagsForOneBoardEach()
 	{
-		using (Play p = Menu("click 0.73 0.54"))
+		using (Play p = Play.Scene(1, "click 0.73 0.54"))
 		{
 			Assert.Equal(1, PlayerPrefs.GetInt("Leaderboard_bool"));
 			p.Do("wait 0.2", "click 0.235 0.535");
