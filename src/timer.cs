@@ -85,7 +85,7 @@ public class timer : MonoBehaviour {
 		
 		Off_Alarm.SetActive(false);
 
-		siren_wait_bool = false;
+		siren_wait_bool = true;
 		siren_start = false;
 
 

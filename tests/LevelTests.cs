@@ -1,3 +1,4 @@
+using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -185,9 +186,9 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void EmergencyLevelTakesTwoPatientsToTheHospital()
+	public void EmergencyLevelTakesTwoPatientsToTheHospitalAndTheLastHasNoNext()
 	{
-		using (Play p = Play.Scene(9, Patient, "wait 2.2"))
+		using (Play p = Play.Scene(12, Patient, "wait 2.2"))
 		{
 			Assert.True(On("pick_patient1"));
 			Assert.False(On("patient_2_ground"));
@@ -204,7 +205,11 @@ public class LevelTests
 			Assert.Equal(0, Pref("level_cleared"));
 			p.Do("enter Bus hospital", "wait 5.4");
 			Assert.True(On("static2_vehicle_hospital"));
-			Assert.Equal(8, Pref("level_cleared"));
+			Assert.Equal(11, Pref("level_cleared"));
+			p.Do("wait 2", "click 0.295 0.53", "quit");
+			Assert.Contains("Level '13' couldn't be loaded because it has not been added to the build settings.", p.Out);
+			Assert.Equal(12, Application.loadedLevel);
+			Assert.Contains("level_cleared\ti\t11", File.ReadAllText(p.prefsFile));
 		}
 	}
 
@@ -237,7 +242,7 @@ public class LevelTests
 	[Fact]
 	public void AlarmTouchSwitchesTheSirenOffAndOn()
 	{
-		using (Play p = new Play("wait 0.5", "pref Sound 1", "load 2", "wait 1", Touch, "wait 1"))
+		using (Play p = new Play("wait 0.5", "pref Sound 1", "load 2", "wait 1"))
 		{
 			Assert.Equal(1, Pref("Alarm_bool"));
 			Assert.True(On("siren_sound"));
@@ -263,10 +268,10 @@ public class LevelTests
 	{
 		using (Play p = new Play("wait 0.5", "pref Sound 0", "load 2", "wait 1", Touch, "wait 0.2", Touch, "wait 0.1"))
 		{
-			Assert.Equal(1, Pref("Alarm_bool"));
+			Assert.Equal(0, Pref("Alarm_bool"));
 			p.Do("wait 1", "touch 0.5 0.5 0.5 0.5 0.1", "wait 0.1");
-			Assert.Equal(1, Pref("Alarm_bool"));
-			p.Do(Touch, "wait 1", Touch, "wait 0.1");
+			Assert.Equal(0, Pref("Alarm_bool"));
+			p.Do(Touch, "wait 0.1");
 			Assert.Equal(1, Pref("Alarm_bool"));
 			Assert.False(On("siren_sound"));
 			Assert.False(Play.Get<AudioSource>("Bus").enabled);

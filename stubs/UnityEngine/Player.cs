@@ -44,9 +44,15 @@ namespace UnityEngine
 			scenes[buildIndex] = createObjects;
 		}
 
-		/// <summary>Replaces the scene by the one registered for that index; Awake runs once all its objects are made.</summary>
+		/// <summary>Replaces the scene by the one registered for that index; Awake runs once all its objects are made.
+		/// An index not in the build is logged and the scene stays.</summary>
 		public static void Load(int buildIndex)
 		{
+			if (!scenes.ContainsKey(buildIndex))
+			{
+				Debug.Log("Level '" + buildIndex + "' couldn't be loaded because it has not been added to the build settings.");
+				return;
+			}
 			Unload();
 			Application.loadedLevel = buildIndex;
 			building = true;
