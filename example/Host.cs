@@ -2,6 +2,7 @@
 // frames at 60 a second as the commands typed on standard input ask (see README.md).
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -38,7 +39,7 @@ public class Host
 		{
 			Run(a);
 		}
-		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is NullReferenceException)
+		catch (Exception e) when (e is IndexOutOfRangeException || e is InvalidOperationException || e is FormatException || e is ArgumentException || e is NullReferenceException)
 		{
 			Console.WriteLine("? " + line + ": " + e.Message);
 		}
@@ -80,6 +81,7 @@ public class Host
 			case "exit": Find(a[1]).SendMessage("OnTriggerExit", Find(a[2]).GetComponent<Collider>()); break;
 			case "hit": Find(a[1]).SendMessage("OnCollisionEnter", new Collision(Find(a[2]).GetComponent<Collider>())); break;
 			case "set": Set(Find(a[1]), a[2], a[3]); break;
+			case "call": Call(Find(a[1]), a[2], a.Skip(3).ToArray()); break;
 			case "pref": PlayerPrefs.SetInt(a[1], Int(a[2])); break;
 			case "show": Show(Find(a[1])); break;
 			case "gui": foreach (string d in GUI.drawn) Console.WriteLine(d); break;
@@ -145,10 +147,34 @@ public class Host
 		Component c = o.GetComponents<Component>().First(x => x.GetType().Name == p[0]);
 		FieldInfo f = c.GetType().GetField(p[1]);
 		PropertyInfo q = f == null ? c.GetType().GetProperty(p[1]) : null;
-		Type t = f != null ? f.FieldType : q.PropertyType;
-		object v = t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, CultureInfo.InvariantCulture);
+		object v = Value(f != null ? f.FieldType : q.PropertyType, value);
 		if (f != null) f.SetValue(c, v);
 		else q.SetValue(c, v);
+	}
+
+	/// <summary>Calls a component's public method and prints what it returns: call DB DB.POST URL key=value&amp;key=value.</summary>
+	static void Call(GameObject o, string member, string[] args)
+	{
+		string[] p = member.Split('.');
+		Component c = o.GetComponents<Component>().First(x => x.GetType().Name == p[0]);
+		MethodInfo m = c.GetType().GetMethods().First(x => x.Name == p[1] && x.GetParameters().Length == args.Length);
+		try
+		{
+			object r = m.Invoke(c, m.GetParameters().Select((q, i) => Value(q.ParameterType, args[i])).ToArray());
+			if (m.ReturnType != typeof(void)) Console.WriteLine(Text(r));
+		}
+		catch (TargetInvocationException e)
+		{
+			Debug.Log(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " (" + c.GetType().Name + "." + m.Name + ")");
+		}
+	}
+
+	/// <summary>A value of the type from its text; a Dictionary&lt;string,string&gt; is written key=value&amp;key=value.</summary>
+	static object Value(Type t, string value)
+	{
+		if (t == typeof(Dictionary<string, string>))
+			return value.Split('&', StringSplitOptions.RemoveEmptyEntries).Select(kv => kv.Split('=', 2)).ToDictionary(kv => kv[0], kv => kv.Length > 1 ? kv[1] : "");
+		return t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, CultureInfo.InvariantCulture);
 	}
 
 	static void Show(GameObject o)

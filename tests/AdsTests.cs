@@ -70,10 +70,8 @@ public class AdsTests : IDisposable
 	[Fact]
 	public void PostSendsAFormAndStoresTheReply()
 	{
-		using (Play p = new Play("wait 0.1"))
+		using (Play p = new Play("wait 0.1", "call DB DB.POST http://www.adsettings.example/getdata/examplegames.php?ID=AS2 player=1&level=2", "wait 0.05"))
 		{
-			Play.Get<DB>("DB").POST("http://www.adsettings.example/getdata/examplegames.php?ID=AS2", new Dictionary<string, string> { { "player", "1" } });
-			p.Do("wait 0.05");
 			Assert.Equal("3,3,3,3,7", Settings());
 			Assert.Contains("On Launch = Chartboost Interstitial", p.Out);
 			Assert.True(SpinWait.SpinUntil(() => p.Out.Contains("POST /getdata/examplegames.php?ID=AS2 -> 200"), 5000));
@@ -153,16 +151,11 @@ public class AdsTests : IDisposable
 	[Fact]
 	public void RewardVideoShowsWhileIsRewardVideoSaysOneIsReady()
 	{
-		using (Play p = new Play("wait 0.1"))
+		const string Ready = "call Ads AdCallerScript.isRewardVideo";
+		using (Play p = new Play("wait 0.1", Ready, "pref RewardVideo 1", "wait 0.02", Ready, "pref RewardVideo 1", "wait 0.02", Ready))
 		{
-			AdCallerScript ads = Play.Get<AdCallerScript>("Ads");
-			Assert.True(ads.isRewardVideo());
-			p.Do("pref RewardVideo 1", "wait 0.02");
-			Assert.Contains("Chartboost: rewarded video shown", p.Out);
-			Assert.True(ads.isRewardVideo());
-			p.Do("pref RewardVideo 1", "wait 0.02");
-			Assert.Contains("Heyzap: incentivized video shown", p.Out);
-			Assert.False(ads.isRewardVideo());
+			string said = string.Join("|", p.Out.Split('\n').Select(l => l.Trim()).Where(l => l == "True" || l == "False" || l.Contains("video shown")));
+			Assert.Equal("True|Chartboost: rewarded video shown at Default|True|Heyzap: incentivized video shown at default|False", said);
 		}
 	}
 
@@ -173,7 +166,7 @@ public class AdsTests : IDisposable
 		{
 			Assert.Contains("AdMob: banner admob-banner-unit (Banner) shown at Top", p.Out);
 			Assert.DoesNotContain("removed", p.Out);
-			Play.Get<AdCallerScript>("Ads").destroyBanner();
+			p.Do("call Ads AdCallerScript.destroyBanner");
 			Assert.EndsWith("AdMob: banner removed", p.Out.TrimEnd());
 		}
 	}

@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -57,6 +58,22 @@ public class DrivingTests
 		{
 			Assert.Equal(speed, Play.Get<CanControlScript>("Bus").CurrentSpeed);
 			Assert.Equal(pitch, Play.Get<AudioSource>("Bus").pitch, 3);
+		}
+	}
+
+	[Fact]
+	public void AAndDSteerOnlyUnderTheEditorPlatform()
+	{
+		using (Play p = Play.Scene(2, "key A 0.1"))
+		{
+			Assert.Equal(0, Play.Get<CanControlScript>("Bus").steerAngle);
+			Environment.SetEnvironmentVariable("UNITY_PLATFORM", "WindowsEditor");
+			p.Do("key A 0.1");
+			float left = Play.Get<CanControlScript>("Bus").steerAngle;
+			p.Do("key D 0.1");
+			Environment.SetEnvironmentVariable("UNITY_PLATFORM", null);
+			Assert.Equal(-10, left);
+			Assert.Equal(10, Play.Get<CanControlScript>("Bus").steerAngle);
 		}
 	}
 

@@ -174,42 +174,42 @@ public class WorldTests
 	[Fact]
 	public void RefereeActionsSetTheAnimatorAsWritten()
 	{
-		using (Reporter("wait 0.1"))
+		using (Play p = Reporter("wait 0.1"))
 		{
-			Actions1 a = Play.Get<Actions1>("referee 1");
 			Animator an = Play.Get<Animator>("referee 1");
-			void Check(Action act, bool squat, float speed, bool aiming)
+			void Call(string action) { p.Do("call \"referee 1\" Actions1." + action); }
+			void Check(string action, bool squat, float speed, bool aiming)
 			{
 				an.SetBool("Squat", true);
 				an.SetBool("Aiming", true);
 				an.SetFloat("Speed", 0.25f);
-				act();
+				Call(action);
 				Assert.Equal(squat, an.GetBool("Squat"));
 				Assert.Equal(speed, an.parameters["Speed"]);
 				Assert.Equal(aiming, an.GetBool("Aiming"));
 			}
-			Check(a.Stay, true, 0, false);
-			Check(a.Walk, true, 0.5f, false);
-			Check(a.Run, true, 1, false);
-			Check(a.Attack, false, 0, true);
-			Check(a.Jump, false, 0, false);
-			Check(a.Aiming, false, 0, true);
-			Check(a.Sitting, false, 0.25f, false);
-			a.Sitting();
+			Check("Stay", true, 0, false);
+			Check("Walk", true, 0.5f, false);
+			Check("Run", true, 1, false);
+			Check("Attack", false, 0, true);
+			Check("Jump", false, 0, false);
+			Check("Aiming", false, 0, true);
+			Check("Sitting", false, 0.25f, false);
+			Call("Sitting");
 			Assert.True(an.GetBool("Squat") && an.GetBool("Attack") && an.GetBool("Jump"));
 			int id = -1;
 			for (int i = 0; i < 20; i++)
 			{
-				a.Damage();
+				Call("Damage");
 				Assert.NotEqual(id, an.parameters["DamageID"]);
 				id = (int)an.parameters["DamageID"];
 				Assert.InRange(id, 0, 2);
 			}
 			Assert.True(an.GetBool("Damage"));
-			a.Death();
+			Call("Death");
 			Assert.Equal("Idle", an.state);
 			an.Play("Death", 0);
-			a.Damage();
+			Call("Damage");
 			Assert.Equal(id, an.parameters["DamageID"]);
 		}
 	}

@@ -17,7 +17,8 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int loadedLevel { get; internal set; }
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+		/// <summary>What UNITY_PLATFORM names, Android by default.</summary>
+		public static RuntimePlatform platform { get { return (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), Environment.GetEnvironmentVariable("UNITY_PLATFORM") ?? "Android"); } }
 
 		/// <summary>The scene is replaced at the end of this frame.</summary>
 		public static void LoadLevel(int index)
