@@ -72,7 +72,7 @@ public class Actions1 : MonoBehaviour
          if(other.gameObject.name == "ref 1"){
              // Disabling the Animator freezes the pose; the flag stops further movement.
              gameObject.GetComponent<Animator>().enabled=false;
-             gameObject.transform.Rotate(gameObject.transform.rotation.x, gameObject.transform.rotation.y - 90, gameObject.transform.rotation.z);
+             gameObject.transform.Rotate(0, -90, 0);
              collide1 = true;
 
         }
@@ -80,14 +80,14 @@ public class Actions1 : MonoBehaviour
       if(gameObject.name == "referee 2"){
         if(other.gameObject.name == "ref 2"){
              gameObject.GetComponent<Animator>().enabled=false;
-             gameObject.transform.Rotate(gameObject.transform.rotation.x, gameObject.transform.rotation.y - 90, gameObject.transform.rotation.z);
+             gameObject.transform.Rotate(0, -90, 0);
              collide2 = true;
         }
       }
             if(gameObject.name == "referee 3"){
         if(other.gameObject.name == "ref 3"){
              gameObject.GetComponent<Animator>().enabled=false;
-             gameObject.transform.Rotate(gameObject.transform.rotation.x, gameObject.transform.rotation.y - 90, gameObject.transform.rotation.z);
+             gameObject.transform.Rotate(0, -90, 0);
              collide3 = true;
         }
       }
@@ -137,7 +137,7 @@ public class Actions1 : MonoBehaviour
 
     public void Death()
     {
-        animator.Play("Idle",0);
+        animator.Play("Death",0);
     }
 
     public void Damage()

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Goes on a traffic vehicle's sensor. It halts the root vehicle while another traffic collider is
-/// inside and resumes it 1 s after that collider leaves.
+/// inside and resumes it 1 s after that collider leaves, unless another enters before then.
 /// </summary>
 public class stopVehicle : MonoBehaviour {
 	
@@ -28,6 +28,7 @@ public class stopVehicle : MonoBehaviour {
 		
 		if(other.collider.tag == "traffic"){
 			
+			CancelInvoke("enable_it");
 			gameObject.transform.root.rigidbody.constraints = RigidbodyConstraints.None;
 			transform.root.gameObject.GetComponent<TrafficSpline>().stopDueToObsticle = true;
 

@@ -220,8 +220,9 @@ public class timer : MonoBehaviour {
 
 
 		// Time.timeScale survives LoadLevel, and pause and game over leave it at 0. A level
-		// reloaded from those menus stays frozen until this sets it back to 1.
-		if(Input.anyKey)
+		// reloaded from those menus stays frozen until this sets it back to 1. Under the pause menu
+		// only Resume does.
+		if(Input.anyKey && !pause_bool)
 		{
 			Time.timeScale = 1;
 			start_timer_bool = true;
@@ -399,13 +400,16 @@ public class timer : MonoBehaviour {
 
 				if(Application.loadedLevel == 9 || Application.loadedLevel == 10 ||Application.loadedLevel == 11 || Application.loadedLevel == 12)
 				{
-					// The first drop shows the second patient. level3_enable then reopens the
-					// pickup cycle after 3 s.
+					// The first drop shows the second patient, once, as above. level3_enable then
+					// reopens the pickup cycle after 3 s.
 					if(!level3_drop)
 					{
 						patient_2_ground.SetActive(true);
 						Invoke("level3_enable", 3f);
 						ArrowDirection.counter_arrow = 3;
+
+						reaching_time = 0;
+						hospital_bool = false;
 					}
 
 					else

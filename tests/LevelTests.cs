@@ -223,7 +223,8 @@ public class LevelTests
 			Assert.Equal(1, Count(p, PauseAd));
 			Assert.Contains("Button gameplay[4]", Gui());
 			float left = Bus().time_scene;
-			p.Do("wait 1");
+			p.Do("wait 1", "key W 0.5");
+			Assert.Equal(0, Time.timeScale);
 			Assert.Equal(left, Bus().time_scene);
 			p.Do("click 0.295 0.53");
 			Assert.Equal(1, Time.timeScale);

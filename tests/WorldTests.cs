@@ -67,6 +67,11 @@ public class WorldTests
 			Assert.Equal(waitsASecond, at == At("traffic car 1"));
 			p.Do("wait 0.2");
 			Assert.NotEqual(at, At("traffic car 1"));
+			// Another obstacle comes within the second: the car stays.
+			p.Do("enter" + trigger, "exit" + trigger, "wait 0.5", "enter" + trigger, "wait 0.6");
+			at = At("traffic car 1");
+			p.Do("wait 0.2");
+			Assert.Equal(at, At("traffic car 1"));
 		}
 	}
 
@@ -207,8 +212,7 @@ public class WorldTests
 			}
 			Assert.True(an.GetBool("Damage"));
 			Call("Death");
-			Assert.Equal("Idle", an.state);
-			an.Play("Death", 0);
+			Assert.Equal("Death", an.state);
 			Call("Damage");
 			Assert.Equal(id, an.parameters["DamageID"]);
 		}

@@ -191,6 +191,11 @@ namespace UnityEngine
 			Player.AddInvoke(this, methodName, time, repeatRate);
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Player.CancelInvoke(this, methodName);
+		}
+
 		public void StartCoroutine(System.Collections.IEnumerator routine)
 		{
 			Player.StartCoroutine(this, routine);

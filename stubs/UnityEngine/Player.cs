@@ -163,6 +163,11 @@ namespace UnityEngine
 			invocations.Add(new Invocation { target = target, method = method, due = Time.timeAsDouble + time, repeat = repeatRate });
 		}
 
+		internal static void CancelInvoke(MonoBehaviour target, string method)
+		{
+			invocations.RemoveAll(i => i.target == target && i.method == method);
+		}
+
 		static void RunInvocations()
 		{
 			foreach (Invocation i in invocations.ToList())
