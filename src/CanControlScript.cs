@@ -425,7 +425,7 @@ public class CanControlScript : MonoBehaviour {
 				// applies no torque for that frame.
 				if(touch.phase == TouchPhase.Stationary)
 				{
-					if(ReverseT.HitTest((Vector3)touch.position) && !DisableButtons)
+					if(ReverseT.HitTest(touch.position) && !DisableButtons)
 					{
 						if(CurrentSpeed > ReverseTopSpeed)
 						{
@@ -459,7 +459,7 @@ public class CanControlScript : MonoBehaviour {
 				}
 				else if(touch.phase == TouchPhase.Ended)
 				{
-					if(ReverseT.HitTest((Vector3)touch.position))
+					if(ReverseT.HitTest(touch.position))
 					{
 						
 						FL.motorTorque =0 ;
@@ -476,7 +476,7 @@ public class CanControlScript : MonoBehaviour {
 				
 				if(touch.phase == TouchPhase.Stationary)
 				{
-					if(AccTexture.HitTest((Vector3)touch.position) && !DisableButtons)
+					if(AccTexture.HitTest(touch.position) && !DisableButtons)
 					{
 						if(CurrentSpeed <= TopSpeed)
 						{
@@ -510,7 +510,7 @@ public class CanControlScript : MonoBehaviour {
 				}
 				else if(touch.phase == TouchPhase.Ended)
 				{
-					if(AccTexture.HitTest((Vector3)touch.position))
+					if(AccTexture.HitTest(touch.position))
 					{
 						
 						FL.motorTorque =0 ;
@@ -528,7 +528,7 @@ public class CanControlScript : MonoBehaviour {
 				
 				if(touch.phase == TouchPhase.Stationary)
 				{
-					if(BrakeTexture.HitTest((Vector3)touch.position))
+					if(BrakeTexture.HitTest(touch.position))
 					{
 						FL.brakeTorque = 20;
 						FR.brakeTorque = 20;
@@ -538,7 +538,7 @@ public class CanControlScript : MonoBehaviour {
 				}
 				else if (touch.phase == TouchPhase.Ended)
 				{
-					if(BrakeTexture.HitTest((Vector3)touch.position))
+					if(BrakeTexture.HitTest(touch.position))
 					{
 						FL.brakeTorque = 0;
 						FR.brakeTorque = 0;
@@ -553,7 +553,7 @@ public class CanControlScript : MonoBehaviour {
 				{
 					// Either the idle or the active texture can switch the spray on. Swapping
 					// their visibility shows which state is on.
-					if(waterFallT.HitTest((Vector3)touch.position) || waterFallActiveT.HitTest((Vector3)touch.position))
+					if(waterFallT.HitTest(touch.position) || waterFallActiveT.HitTest(touch.position))
 					{
 						if(!waterFall.particleEmitter.emit)
 						{
@@ -576,7 +576,7 @@ public class CanControlScript : MonoBehaviour {
 					{
 						if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 						{
-							if(waterFallActiveT.HitTest((Vector3)touch.position))
+							if(waterFallActiveT.HitTest(touch.position))
 							{
 								waterFall.particleEmitter.emit = false;
 								waterFallT.gameObject.SetActive(true);
@@ -628,11 +628,11 @@ public class CanControlScript : MonoBehaviour {
 			{
 				if (touchPos.x > SteerWheelCenter.x)
 				{
-					SteerWheelAngle += rotation - SteerWheelTempAngle;;
+					SteerWheelAngle += rotation - SteerWheelTempAngle;
 				}
 				else
 				{
-					SteerWheelAngle -= rotation - SteerWheelTempAngle;;
+					SteerWheelAngle -= rotation - SteerWheelTempAngle;
 				}
 			}
 			// Clamping to ±SteerMaxAngle bounds the value that feeds steerAngle.

@@ -60,11 +60,11 @@ public class CarControl : MonoBehaviour
 	                    // wheel clockwise, which is a positive GUI rotation.
 	                    if (FTouchPostion.x > touchCenter.x)
 	                    {
-		                        wheelAngle += rotation - wheelTempAngle;;
+		                        wheelAngle += rotation - wheelTempAngle;
 	                    }
 	                    else
 	                    {
-		                        wheelAngle -= rotation - wheelTempAngle;;
+		                        wheelAngle -= rotation - wheelTempAngle;
 	                    }
                 }
                 if(wheelAngle > MaxRotAngle)
