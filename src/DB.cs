@@ -86,14 +86,9 @@ public class DB : MonoBehaviour {
 		{
 
 
-			string dataString = string.Empty; 
-			dataString = www.text; 
-
-			string[] splitDataString = null; 
-
 			// The reply must have at least five fields, e.g. "0,1,2,3,4"; fewer throws on the
 			// indexing below and stores nothing after the missing field.
-			splitDataString = dataString.Split (',');
+			string[] splitDataString = www.text.Split (',');
 
 			PlayerPrefs.SetString("onLoad", splitDataString[onLoadPlace]);
 			PlayerPrefs.SetString("onPause",splitDataString[onPausePlace]);
@@ -138,16 +133,7 @@ public class DB : MonoBehaviour {
 	}
 
 	private bool keyExists (string keyID){
-
-		bool isThere; 
-		
-		if (PlayerPrefs.HasKey(keyID))
-			isThere = true; 
-		else
-			isThere = false; 
-
-		
-		return isThere; 
+		return PlayerPrefs.HasKey(keyID);
 	}
 
 }
