@@ -271,7 +271,7 @@ public class timer : MonoBehaviour {
 		if(please_wait_bool)
 		{
 			please_wait_txt.enabled = true;
-			please_wait_txt.text = string.Format ("Please Wait For Treatement" ,"");
+			please_wait_txt.text = "Please Wait For Treatement";
 		}
 
 		if(time_scene <= 0)
@@ -666,7 +666,7 @@ void OnGUI()
 		{
 			// The bar width is 0.31 of the screen at health 100; for example, health 40 gives
 			// 0.124. Below zero, the last width is kept.
-			health_wd = ((((0.31f * health)/100)));
+			health_wd = 0.31f * health / 100;
 		}
 		
 		if(health <= 0)
