@@ -259,7 +259,7 @@ public class AdCallerScript : MonoBehaviour
 
 		// Throws if the key holds no number, which includes the null key from an unknown moment;
 		// DB.Start writes defaults so each key exists.
-		switch ( int.Parse(PlayerPrefs.GetString(adValue)) )
+		switch ( (AdCompany)int.Parse(PlayerPrefs.GetString(adValue)) )
 		{
 		
 		//No ad here
@@ -268,7 +268,7 @@ public class AdCallerScript : MonoBehaviour
 		
 
 		//Admob Interstitial 
-		case 1: 
+		case AdCompany.Admob: 
 				Debug.Log ("Show Admob interstitial"); 
 				if ( !showAdmob () )
 				{
@@ -291,7 +291,7 @@ public class AdCallerScript : MonoBehaviour
 		
 
 		//Heyzap Inter 
-		case 2:
+		case AdCompany.HeyzapInter:
 				Debug.Log ("Show Heyzap interstitial");
 				if ( !showHeyzapInterAd () )
 				{
@@ -312,7 +312,7 @@ public class AdCallerScript : MonoBehaviour
 		
 
 		//Chartboost inter 
-		case 3:
+		case AdCompany.Chartboost:
 				Debug.Log ("Show Chartboost interstitial");
 				if ( !showChartboost () )
 				{
@@ -333,7 +333,7 @@ public class AdCallerScript : MonoBehaviour
 		
 	
 		//Heyzap video 
-		case 4: 
+		case AdCompany.HeyzapVid: 
 			Debug.Log ("Show Heyzap video ad"); 
 			if ( !showHeyzapVideo() )
 			{
@@ -354,7 +354,7 @@ public class AdCallerScript : MonoBehaviour
 
 
 			//Unity video 
-		case 5:
+		case AdCompany.UnityVid:
 			Debug.Log ("Show Unity Video AD"); 
 			if ( !showUnity() )
 			{
@@ -371,7 +371,7 @@ public class AdCallerScript : MonoBehaviour
 			break; 
 	
 			//Chartboost reward
-		case 6:
+		case AdCompany.ChartboostReward:
 			Debug.Log ("Show chartboost reward video"); 
 			if (Chartboost.hasRewardedVideo (CBLocation.Default))
 			{
@@ -387,7 +387,7 @@ public class AdCallerScript : MonoBehaviour
 			break;
 
 			//Heyzap reward
-			case 7:
+			case AdCompany.HeyzapReward:
 			Debug.Log ("Show Heyzap reward video"); 
 			if (HZIncentivizedAd.isAvailable ("default"))
 			{
